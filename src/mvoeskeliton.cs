@@ -40,7 +40,7 @@ public class mvoeskeliton : MonoBehaviour {
         {
             if(!anim.GetBool("running"))
             {
-            anim.SetBool("attack", false);
+            anim.SetBool("attck", false);
             anim.SetBool("running", true);
             }
         }

@@ -36,7 +36,7 @@ public class vehicleDestroyer : MonoBehaviour {
             Instantiate(ExplosionparticalSystem, transform.position, transform.rotation);
             transform.GetComponent<AudioSource>().Play();
             car.SetActive(false);
-            Motorcycle_Controller.crash = true;
+            Motorcycle_Controller.crashed = true;
             Constants.gameOverReason = 1;
         }
     }
