@@ -24,7 +24,7 @@ public class particles : MonoBehaviour {
     {
         if (col.gameObject.tag == "mud" && Motorcycle_Controller.accelerate && mudparticles)
         {
-            particle = Instantiate(dirt) as GameObject;
+            particle = Instantiate(dirt);
             // Spawned 0.5 behind on x and removed after 0.3 s, so bursts don't pile up.
             particle.transform.position = new Vector3(transform.position.x-0.5f, transform.position.y, transform.position.z);
             particle.transform.rotation = transform.rotation;
@@ -37,7 +37,7 @@ public class particles : MonoBehaviour {
         if (col.gameObject.tag == "water" && Motorcycle_Controller.accelerate)
         {
            
-            splash = Instantiate(watersplash) as GameObject;
+            splash = Instantiate(watersplash);
             splash.transform.position = new Vector3(transform.position.x - 1.5f, transform.position.y, transform.position.z);
             splash.transform.rotation = transform.rotation;
             Destroy(splash, 0.3f);
