@@ -43,8 +43,7 @@ public class Timer : MonoBehaviour {
 			{
 				Constants.gameOverReason = 0;											
 				GameObject.FindGameObjectWithTag("Player").SendMessage("GameOver");
-				string countdownText  = string.Format("{0:00}:{1:00}:{2:00}",0,0,0);
-				timerLabel.GetComponent<UILabel>().text = countdownText ;
+				timerLabel.GetComponent<UILabel>().text = string.Format("{0:00}:{1:00}:{2:00}",0,0,0);
 				isTimeUp = true;
 				Constants.gameOverReason = 0;
 			}
