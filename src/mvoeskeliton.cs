@@ -8,7 +8,7 @@ public class mvoeskeliton : MonoBehaviour {
 
     float distance;
 
-    bool forAnim;
+    bool attacking;
     public float speed;
     bool attackcall;
 	// Use this for initialization
@@ -31,12 +31,12 @@ public class mvoeskeliton : MonoBehaviour {
     }
 
     /// <summary>
-    /// Sets the animator back to running, but only while forAnim is false.
+    /// Sets the animator back to running, but only while attacking is false.
     /// </summary>
     void Anim()
     {
        
-        if (!forAnim) 
+        if (!attacking) 
         {
             if(!anim.GetBool("running"))
             {
@@ -50,8 +50,8 @@ public class mvoeskeliton : MonoBehaviour {
     {
         if (other.gameObject.tag=="bikebody" && !anim.GetBool("attck"))
         {
-            // forAnim keeps Anim from restoring running until Stop runs 1.5 s later.
-            forAnim = true;
+            // attacking keeps Anim from restoring running until Stop runs 1.5 s later.
+            attacking = true;
             anim.SetBool("running", false);
             anim.SetBool("attck", true);
             Invoke("Stop",1.5f);
@@ -60,6 +60,6 @@ public class mvoeskeliton : MonoBehaviour {
 
     void Stop()
     {
-        forAnim = false;
+        attacking = false;
     }
 }
